@@ -9,7 +9,7 @@ public class HandIndication : MonoBehaviour
 	public Transform UpPos, DownPos;
 
 	[HideInInspector]
-	public PRIDALIN.PRIDALINAnimationCurve ac;
+	public AIS.AISAnimationCurve ac;
 	public float len = 1f;
 
 	void Start()
@@ -40,7 +40,7 @@ public class HandIndication : MonoBehaviour
 	public void StopIndication()
 	{
 		Hand.gameObject.SetActive(false);
-		PRIDALIN.Animation2D.StopAndRemoveAllAnimations(Hand);
+		AIS.Animation2D.StopAndRemoveAllAnimations(Hand);
 		StopCoroutine("downtoup");
 		StopCoroutine("uptodown");
 	}
@@ -53,13 +53,13 @@ public class HandIndication : MonoBehaviour
 
 		while (true)
 		{
-			PRIDALIN.Animation2D.DoAnimate(Hand, UpPos.localPosition, PRIDALIN.Animation2D.AnimationMode.LocalPosition,
+			AIS.Animation2D.DoAnimate(Hand, UpPos.localPosition, AIS.Animation2D.AnimationMode.LocalPosition,
 				false, 0f, ac, len, new Vector3(1, 1, 0));
 
 			// Waits an extra 0.01 s past the animation length so the slide finishes before it is
 			// cleared and reset.
 			yield return new WaitForSeconds(len + 0.01f);
-			PRIDALIN.Animation2D.StopAndRemoveAllAnimations(Hand);
+			AIS.Animation2D.StopAndRemoveAllAnimations(Hand);
 			Hand.transform.localPosition = DownPos.localPosition;
 		}
 	}
@@ -72,11 +72,11 @@ public class HandIndication : MonoBehaviour
 		Hand.transform.localPosition = UpPos.localPosition;
 		while (true)
 		{
-			PRIDALIN.Animation2D.DoAnimate(Hand, DownPos.localPosition, PRIDALIN.Animation2D.AnimationMode.LocalPosition,
+			AIS.Animation2D.DoAnimate(Hand, DownPos.localPosition, AIS.Animation2D.AnimationMode.LocalPosition,
 				false, 0f, ac, len, new Vector3(1, 1, 0));
 
 			yield return new WaitForSeconds(len + 0.01f);
-			PRIDALIN.Animation2D.StopAndRemoveAllAnimations(Hand);
+			AIS.Animation2D.StopAndRemoveAllAnimations(Hand);
 			Hand.transform.localPosition = UpPos.localPosition;
 		}
 	}

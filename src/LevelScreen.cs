@@ -17,6 +17,7 @@ public class LevelScreen : MonoBehaviour
         AISAdmanager.Instance.LevelScreenWillLoad();
         AISAdmanager.Instance.StartInterstitial();
         MoreButtonManager.instance.SetMoreButton(MoreButton.GetComponent<Renderer>());
+        ShowMoreBtn();
         SoundManager._Instance.BG_AudioSource.clip = SoundManager._Instance.LevelScreen_Clip;
         SoundManager._Instance.BackGroudMusic();
     }
