@@ -44,7 +44,7 @@ namespace AIS
             {
                 if (Time.time < m.start) continue;
                 float t = m.duration <= 0 ? 1 : System.Math.Min(1, (Time.time - m.start) / m.duration);
-                Vector3 now = Read(transform, m.mode), v = m.from + (m.to - m.from) * (m.curve == null ? t : m.curve.Evaluate(t));
+                Vector3 now = Read(transform, m.mode), v = t >= 1 ? m.to : m.from + (m.to - m.from) * (m.curve == null ? t : m.curve.Evaluate(t));
                 v = new Vector3(m.axes.x != 0 ? v.x : now.x, m.axes.y != 0 ? v.y : now.y, m.axes.z != 0 ? v.z : now.z);
                 if (m.mode == AnimationMode.LocalPosition) transform.localPosition = v;
                 else transform.localEulerAngles = v;
