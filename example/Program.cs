@@ -59,7 +59,7 @@ public static class Program
         }
         catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException)
         {
-            Console.WriteLine("? " + line + " (" + Commands + ")");
+            Console.WriteLine("? " + line + ": " + e.Message + "\n" + Commands);
         }
     }
 
