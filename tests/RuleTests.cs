@@ -42,17 +42,9 @@ public class RuleTests
     }
 
     [Fact]
-    public void NoAdsPurchase_HidesAdsAndDimsTheButton_AtLaunchAndOnSuccess()
+    public void NoAdsPurchase_HidesAdsAndDimsTheButton_OnSuccessAndAtTheNextLaunch()
     {
-        var game = new Game(launch: false);
-        AISInAppManager.Instance.TestMarkBought("com.jalvario.firstwordlearning.ads");
-        Program.Launch();
-        Assert.DoesNotContain("promotion: start page", game.Output);
-        Assert.Contains("ads: banner hidden", game.Output);
-        Assert.False(Get<Collider>("BuyButton").enabled);
-        Assert.Equal(0.5f, Get<Renderer>("BuyButton").material.color.a);
-
-        game = new Game();
+        var game = new Game();
         AISInAppManager.Instance.onProductPurchasedSuccessfully("another.product");
         Assert.True(Get<Collider>("BuyButton").enabled);
         AISInAppManager.Instance.testPurchaseSucceeds = true;
@@ -60,6 +52,15 @@ public class RuleTests
         Assert.False(Get<Collider>("BuyButton").enabled);
         Assert.True(Get<Renderer>("PurchasedText").enabled);
         Assert.False(Get<Renderer>("PriceText").enabled);
+        Assert.Equal(0.5f, Get<Renderer>("BuyButton").material.color.a);
+
+        int before = game.Output.Length;
+        Application.Quit();
+        Program.Launch();
+        string launch = game.Output.Substring(before);
+        Assert.DoesNotContain("promotion: start page", launch);
+        Assert.Contains("ads: banner hidden", launch);
+        Assert.False(Get<Collider>("BuyButton").enabled);
         Assert.Equal(0.5f, Get<Renderer>("BuyButton").material.color.a);
     }
 

@@ -21,7 +21,7 @@ namespace AIS
 
     /// <summary>
     /// Billing stand-in. Nothing is bought, no purchase goes through and a restore finds nothing;
-    /// only a test's own call (TestMarkBought, testPurchaseSucceeds) changes that.
+    /// only a test's own call (setting testPurchaseSucceeds) lets a purchase go through.
     /// </summary>
     public class AISInAppManager
     {
@@ -32,7 +32,6 @@ namespace AIS
 
         public void Init(string key) => Debug.Log("billing: ready");
         public bool IsBought(string productId) => bought.Contains(productId);
-        public void TestMarkBought(string productId) => bought.Add(productId);
 
         public void PurchaseProduct(string productId, int quantity)
         {
