@@ -8,7 +8,7 @@ using UnityEngine;
 
 public static class Program
 {
-    public const string Commands = "commands: wait SECONDS | key KEYCODE | mouse X Y | send OBJECT MESSAGE [ARG] | show OBJECT";
+    const string Commands = "commands: wait SECONDS | key KEYCODE | mouse X Y | send OBJECT MESSAGE [ARG] | show OBJECT";
 
     public static void Main()
     {
