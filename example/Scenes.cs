@@ -100,10 +100,8 @@ public static class Scenes
         title.PurchaseButton = title.PurchseButtonRender = Art(Make("BuyButton", 0, 10, title.ShopScreenAndroid), Mat("Buy"));
         title.PurchaseButton.With<BoxCollider>();
         title.PriceText = Make("PriceText", 0, -1, title.ShopScreenAndroid).With<TextMesh>();
-        title.PriceText.text = "Remove ads";
         title.PriceText.gameObject.With<MeshRenderer>();
         title.PurchasedText = Make("PurchasedText", 0, -1, title.ShopScreenAndroid).With<TextMesh>();
-        title.PurchasedText.text = "Purchased";
         title.PurchasedText.gameObject.With<MeshRenderer>().enabled = false;
         title.BlackBGTransparent = Make("ShopBackground", active: false);
 
@@ -161,7 +159,7 @@ public static class Scenes
         for (int v = 1; v <= 10; v++)
         {
             var view = Make("View" + v);
-            var cards = new DragableObjectViewClass { GragableParent = view, isDoneObjectArr = new int[8], posNoOfObject = new int[8] };
+            var cards = new DragableObjectViewClass { isDoneObjectArr = new int[8] };
             cards.dragableObjectArr = Enumerable.Range(1, 8).Select(n =>
             {
                 var start = play.startPosOfDragableObject[n - 1];

@@ -9,7 +9,6 @@ namespace AIS.Ads
     {
         public static readonly AISAdmanager Instance = new AISAdmanager();
         public event Action onShrinkView, onFullview;
-        public bool adIsRemoved { get; private set; }
 
         public void LevelScreenWillLoad() => Debug.Log("ads: level screen will load");
         public void LevelScreenWillClose() => Debug.Log("ads: level screen will close");
@@ -21,10 +20,6 @@ namespace AIS.Ads
             (show ? onShrinkView : onFullview)?.Invoke();
         }
 
-        public void SetAdIsRemoved()
-        {
-            adIsRemoved = true;
-            Debug.Log("ads: removed");
-        }
+        public void SetAdIsRemoved() => Debug.Log("ads: removed");
     }
 }

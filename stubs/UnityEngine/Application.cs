@@ -39,7 +39,7 @@ namespace UnityEngine
             foreach (var mb in Live(m => m.started)) if (!mb.destroyed && mb.gameObject.activeSelf) mb.Send("Update");
             foreach (var c in Coroutine.running.ToArray()) if (c.due) c.Step();
             Coroutine.running.RemoveAll(c => c.done);
-            foreach (var call in invokes.Where(i => Time.time >= i.at - 0.0001f).ToArray())
+            foreach (var call in invokes.Where(i => Time.Reached(i.at)).ToArray())
             {
                 invokes.Remove(call);
                 if (call.owner != null) call.owner.Send(call.method);
@@ -74,6 +74,9 @@ namespace UnityEngine
         public static int frameCount { get; internal set; }
         public static float time => frameCount / 60f;
 
+        // Frames fall on 1/60 s steps: a moment is reached on the frame that rounds to it.
+        internal static bool Reached(float moment) => time >= moment - 0.0001f;
+
         /// <summary>The host's call: runs frames of 1/60 s for this long, at least one.</summary>
         public static void Advance(float seconds)
         {
@@ -81,7 +84,7 @@ namespace UnityEngine
         }
     }
 
-    public enum KeyCode { None = 0, Escape = 27 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {

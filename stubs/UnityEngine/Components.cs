@@ -88,10 +88,7 @@ namespace UnityEngine
 
     public class BoxCollider : Collider { }
 
-    public class TextMesh : Component
-    {
-        public string text;
-    }
+    public class TextMesh : Component { }
 
     public class AudioClip : Object
     {

@@ -146,10 +146,7 @@ namespace UnityEngine
             if (m == null) return false;
             try
             {
-                var p = m.GetParameters();
-                object[] args = p.Length == 0 ? null : new[] {
-                    value is IConvertible && !p[0].ParameterType.IsInstanceOfType(value) ? Convert.ChangeType(value, p[0].ParameterType) : value };
-                if (m.Invoke(this, args) is IEnumerator routine) StartCoroutine(routine);
+                if (m.Invoke(this, m.GetParameters().Length == 0 ? null : new[] { value }) is IEnumerator routine) StartCoroutine(routine);
             }
             catch (Exception e)
             {
@@ -178,7 +175,7 @@ namespace UnityEngine
         }
 
         // Waits on WaitForSeconds, or one frame on anything else (null).
-        internal bool due => !done && Time.frameCount > frame && Time.time >= wakeAt - 0.0001f;
+        internal bool due => !done && Time.frameCount > frame && Time.Reached(wakeAt);
 
         internal void Step()
         {
