@@ -86,8 +86,11 @@ public static class Program
     static void Show(GameObject target)
     {
         var renderer = target.GetComponent<Renderer>();
+        var animator = target.GetComponent<Animator>();
         Console.WriteLine(target.name + ": " + (target.activeSelf ? "active" : "inactive") + ", position " + target.transform.position
-            + ", angles " + target.transform.eulerAngles + (renderer == null ? "" : ", texture " + renderer.sharedMaterial.mainTexture.name)
+            + ", angles " + target.transform.eulerAngles + ", scale " + target.transform.localScale
+            + (renderer == null ? "" : ", texture " + renderer.sharedMaterial.mainTexture.name)
+            + (animator?.state == null ? "" : ", animation " + animator.state)
             + (target.transform.childCount == 0 ? "" : ", holds " + string.Join(" ", Enumerable.Range(0, target.transform.childCount)
                 .Select(i => target.transform.GetChild(i).name))));
     }

@@ -97,7 +97,7 @@ public static class Scenes
         title.Vocal_Title = Clip("TitleVoice", 2);
         title.curve = new AISAnimationCurve();
         title.ShopScreenAndroid = Make("Shop", 0, 10).transform;
-        title.PurchaseButton = title.PurchseButtonRender = Art(Make("BuyButton", 0, 10, title.ShopScreenAndroid), Mat("Buy"));
+        title.PurchaseButton = title.PurchseButtonRender = Art(Make("BuyButton", 0, 0, title.ShopScreenAndroid), Mat("Buy"));
         title.PurchaseButton.With<BoxCollider>();
         title.PriceText = Make("PriceText", 0, -1, title.ShopScreenAndroid).With<TextMesh>();
         title.PriceText.gameObject.With<MeshRenderer>();
