@@ -8,7 +8,6 @@ namespace DH
     {
         public static readonly GameHud Instance = new GameHud();
         public bool shown { get; private set; }
-        public string text { get; private set; }
 
         public void ShowProcessingHud(string text) => Set(true, text);
         public void HideProcessingWithSuccess(string text) => Set(false, text);
@@ -16,7 +15,6 @@ namespace DH
         void Set(bool show, string text)
         {
             shown = show;
-            this.text = text;
             Debug.Log("hud " + (show ? "shown: " : "hidden: ") + text);
         }
     }
