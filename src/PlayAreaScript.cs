@@ -117,6 +117,7 @@ public class PlayAreaScript : MonoBehaviour
         if (abc != null)
         {
             StopCoroutine(abc);
+            CancelInvoke("ShowShadow");
         }
         abc = StartCoroutine(SetDragableObject(no));
         for (int j = 0; j < 8; j++)
@@ -164,7 +165,7 @@ public class PlayAreaScript : MonoBehaviour
             {
                 Dragableclass[no].dragableSpineArr[RandomNumberForDragSpine[i]].transform.parent = Dragableclass[no].dragableObjectArr[i].transform;
                 Dragableclass[no].dragableSpineArr[RandomNumberForDragSpine[i]].transform.localPosition = new Vector3(0, 0, -0.1f );
-                Dragableclass[no].dragableSpineArr[RandomNumberForDragSpine[i]].transform.localEulerAngles = new Vector3(Dragableclass[no].dragableObjectArr[i].transform.localRotation.x, 0.00f, Dragableclass[no].dragableObjectArr[i].transform.localRotation.z);
+                Dragableclass[no].dragableSpineArr[RandomNumberForDragSpine[i]].transform.localEulerAngles = new Vector3(Dragableclass[no].dragableObjectArr[i].transform.localEulerAngles.x, 0.00f, Dragableclass[no].dragableObjectArr[i].transform.localEulerAngles.z);
             }
         }
         else
@@ -246,7 +247,7 @@ public class PlayAreaScript : MonoBehaviour
             if (Dragableclass[viewNo].isDoneObjectArr[i] == 0)
             {
                 Debug.Log("Rotate" + no);
-                Animation2D.DoAnimate(Dragableclass[viewNo].dragableObjectArr[i].transform, new Vector3(Dragableclass[viewNo].dragableObjectArr[i].transform.position.x, 0, Dragableclass[viewNo].dragableObjectArr[i].transform.position.z), Animation2D.AnimationMode.LocalEulerAngles, false, 0, curve, 0.2f, Vector3.one);
+                Animation2D.DoAnimate(Dragableclass[viewNo].dragableObjectArr[i].transform, new Vector3(Dragableclass[viewNo].dragableObjectArr[i].transform.localEulerAngles.x, 0, Dragableclass[viewNo].dragableObjectArr[i].transform.localEulerAngles.z), Animation2D.AnimationMode.LocalEulerAngles, false, 0, curve, 0.2f, Vector3.one);
                 Dragableclass[viewNo].dragableObjectArr[i].GetComponent<Collider>().enabled = true;
                 break;
             }

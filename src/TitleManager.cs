@@ -40,6 +40,7 @@ public class TitleManager : MonoBehaviour {
 		if(AISPromotion.Instance==null)
 		{
 			Application.LoadLevel(0);
+			enabled=false;
 			return;
 		}
 		instance=this;
@@ -269,6 +270,7 @@ public class TitleManager : MonoBehaviour {
 	{
 		AISExitPopupInteraction.HomeViewEnded();
 		SoundManager._Instance.ButtonClickSound();		//Play button sound.
+		StopCoroutine("CloseBlackBG");
 		BlackBGTransparent.SetActive(true);				//Show black BG.
 		// Slides the shop panel to its local origin over 0.4 s.
 		Animation2D.DoAnimate(ShopScreenAndroid,new Vector3(0f,0f,0f),Animation2D.AnimationMode.LocalPosition,false,0f,curve,.4f,Vector3.one);
@@ -281,7 +283,7 @@ public class TitleManager : MonoBehaviour {
 		SoundManager._Instance.ButtonClickSound();     //Play button sound.
 		// Slides the panel back to local y 10 with the same 0.4 s duration.
 		Animation2D.DoAnimate(ShopScreenAndroid,new Vector3(0f,10f,0f),Animation2D.AnimationMode.LocalPosition,false,0f,curve,.4f,Vector3.one);
-		StartCoroutine(CloseBlackBG());					//Coroutine to close BG after the animation finished.
+		StartCoroutine("CloseBlackBG");					//Coroutine to close BG after the animation finished.
 		_isOpenAndroidShopScreen = false;
 	}
 	
@@ -291,7 +293,7 @@ public class TitleManager : MonoBehaviour {
 		// Same as Action_CloseShopScreen but without the click sound.
 		AISExitPopupInteraction.HomeViewStarted();
 		Animation2D.DoAnimate(ShopScreenAndroid,new Vector3(0f,10f,0f),Animation2D.AnimationMode.LocalPosition,false,0f,curve,.4f,Vector3.one);
-		StartCoroutine(CloseBlackBG());					//Coroutine to close BG after the animation finished.
+		StartCoroutine("CloseBlackBG");					//Coroutine to close BG after the animation finished.
 		_isOpenAndroidShopScreen = false;
 	}
 	

@@ -139,6 +139,7 @@ public class JobTests
             Assert.Equal(spots[View(1).SequenceOfPanelObject[n - 1]].position, Find($"EmObject1_{n}").transform.position);
             Assert.Equal(PlayAreaScript.instance.midPosOfDragableObject[n - 1].position, Find($"Card1_{n}").transform.position);
             Assert.Equal(n == 1, Get<Collider>($"Card1_{n}").enabled);
+            Assert.Equal(PlayAreaScript.instance.startPosOfDragableObject[n - 1].localEulerAngles, Find($"Card1_{n}").transform.eulerAngles);
         }
         Assert.Equal("Background1", Texture("Background").name);
         Assert.True(Find("Hand").activeSelf);

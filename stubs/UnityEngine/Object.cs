@@ -118,6 +118,7 @@ namespace UnityEngine
         public void StopCoroutine(Coroutine routine) => routine.done = true;
 
         public void Invoke(string methodName, float time) => Application.invokes.Add((this, methodName, Time.time + time));
+        public void CancelInvoke(string methodName) => Application.invokes.RemoveAll(i => i.owner == this && i.method == methodName);
 
         internal void Wake()
         {
