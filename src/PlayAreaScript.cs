@@ -32,10 +32,10 @@ public class PlayAreaScript : MonoBehaviour
    
     public AISAnimationCurve curve;
     
-    private bool _isViewComplite = true , _isAllDone;
+    private bool _isViewComplite = true , _hasOpenSlot;
     private bool _isFirst = true;
     bool isVocal = true;
-    Coroutine abc;
+    Coroutine dealRoutine;
     private int viewNo,prvViewNo;
 
     public static bool _FirstDone;
@@ -114,17 +114,17 @@ public class PlayAreaScript : MonoBehaviour
             }
         }
         // Stops the previous deal so two views never animate cards at the same time.
-        if (abc != null)
+        if (dealRoutine != null)
         {
-            StopCoroutine(abc);
+            StopCoroutine(dealRoutine);
             CancelInvoke("ShowShadow");
         }
-        abc = StartCoroutine(SetDragableObject(no));
+        dealRoutine = StartCoroutine(SetDragableObject(no));
         for (int j = 0; j < 8; j++)
         {
             if (Dragableclass[viewNo].isDoneObjectArr[j] == 0)
             {
-                _isAllDone = true;
+                _hasOpenSlot = true;
                 break;
             }
         }
@@ -296,23 +296,23 @@ public class PlayAreaScript : MonoBehaviour
     /// </summary>
     public List<int> GetRandom(int from, int to, int noOfRandoms)
     {
-        List<int> Arr = new List<int>();
+        List<int> numbers = new List<int>();
 
         int i = 0;
         while (i < noOfRandoms)
         {
             int n = UnityEngine.Random.Range(from, to);
-            if (Arr.Contains(n))
+            if (numbers.Contains(n))
             {
                 continue;
             }
             else
             {
-                Arr.Add(n);
+                numbers.Add(n);
                 i++;
             }
         }
-        return Arr;
+        return numbers;
     }
     /// <summary>
     /// Drage2d._CurrTransForm must be the dragged card. The target cldr is hidden, and the card
@@ -346,13 +346,13 @@ public class PlayAreaScript : MonoBehaviour
     {
         Debug.Log("Call Done Object");
         _isViewComplite = true;
-        int cnt = 0;
+        int doneSlot = 0;
         for (int i = 0; i < 8; i++)
         {
             if (Dragableclass[viewNo].isDoneObjectArr[i] == 0)
             {
                 Dragableclass[viewNo].isDoneObjectArr[i] = 1;
-                cnt = i;
+                doneSlot = i;
                 break;
             }
         }
@@ -377,8 +377,8 @@ public class PlayAreaScript : MonoBehaviour
         }
         else
         {
-            // cnt + 1 is only logged, and the next lowest open card is enabled.
-            StartCoroutine(RotateDragableObject(cnt + 1));
+            // doneSlot + 1 is only logged, and the next lowest open card is enabled.
+            StartCoroutine(RotateDragableObject(doneSlot + 1));
         }
     }
     /// <summary>
@@ -389,18 +389,18 @@ public class PlayAreaScript : MonoBehaviour
     {
         PlayAreaInput.SetActive(true);
         UIInput.SetActive(true);
-        int rnd = UnityEngine.Random.Range(0, 4);
-        int rnd1 = UnityEngine.Random.Range(0, 5);
-        SoundManager._Instance.BG_AudioSource.clip = AnimBGSound[rnd1];
+        int celebration = UnityEngine.Random.Range(0, 4);
+        int music = UnityEngine.Random.Range(0, 5);
+        SoundManager._Instance.BG_AudioSource.clip = AnimBGSound[music];
         SoundManager._Instance.BackGroudMusic();
-        Animation2D.DoAnimate(LastAnimation[rnd].transform, new Vector3(-5500, 0, 0), Animation2D.AnimationMode.LocalPosition, false, 0, curve, 10f, Vector3.one);
+        Animation2D.DoAnimate(LastAnimation[celebration].transform, new Vector3(-5500, 0, 0), Animation2D.AnimationMode.LocalPosition, false, 0, curve, 10f, Vector3.one);
         yield return new WaitForSeconds(6f);
         FullScreenParticle.Play();
         SoundManager._Instance.SFX_ParticleAudio(SFX_FullScreenParticle);
         yield return new WaitForSeconds(4f);
         SoundManager._Instance.BG_AudioSource.clip = SoundManager._Instance.LevelScreen_Clip;
         SoundManager._Instance.BackGroudMusic();
-        LastAnimation[rnd].transform.localPosition = new Vector3(0, 0, 0);
+        LastAnimation[celebration].transform.localPosition = new Vector3(0, 0, 0);
         for (int j = 0; j < 8; j++)
         {
             // Slots must be cleared before Action_PanelButton. An open slot 0 is what makes
