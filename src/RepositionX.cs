@@ -17,7 +17,7 @@ public class RepositionX : MonoBehaviour
     /// <summary>
     /// Shifts x by 5 * anchor * (4/3 - aspect). If there is no camera, the result is the origin.
     /// </summary>
-    public static Vector3 GetScreenRepositionVector(Vector3 sr, HorizontalAnchor _horizontalAnchor, Camera cam)
+    public static Vector3 GetScreenRepositionVector(Vector3 position, HorizontalAnchor _horizontalAnchor, Camera cam)
     {
         if (cam == null)
         {
@@ -28,13 +28,12 @@ public class RepositionX : MonoBehaviour
             return Vector3.zero;
         }
 
-        Vector3 a = Vector3.right * 5 * (int)_horizontalAnchor * (4 / 3.0f - cam.aspect);
-        return sr + a;
+        return position + Vector3.right * 5 * (int)_horizontalAnchor * (4 / 3.0f - cam.aspect);
     }
     /// <summary>
     /// This handler is empty, so the ad events are subscribed but the layout is not redone.
     /// </summary>
-    void CodingofViewScale()
+    void OnViewSizeChanged()
     {
     }
     void Start()
@@ -46,14 +45,14 @@ public class RepositionX : MonoBehaviour
 
     void OnEnable()
     {
-        AIS.Ads.AISAdmanager.Instance.onShrinkView += CodingofViewScale;
-        AIS.Ads.AISAdmanager.Instance.onFullview += CodingofViewScale;
+        AIS.Ads.AISAdmanager.Instance.onShrinkView += OnViewSizeChanged;
+        AIS.Ads.AISAdmanager.Instance.onFullview += OnViewSizeChanged;
 
     }
     void OnDisable()
     {
-        AIS.Ads.AISAdmanager.Instance.onShrinkView -= CodingofViewScale;
-        AIS.Ads.AISAdmanager.Instance.onFullview -= CodingofViewScale;
+        AIS.Ads.AISAdmanager.Instance.onShrinkView -= OnViewSizeChanged;
+        AIS.Ads.AISAdmanager.Instance.onFullview -= OnViewSizeChanged;
     }
 
     public void Awake()

@@ -18,7 +18,7 @@ namespace OBTATIA
         /// Shifts x by 5 * anchor * (4/3 - aspect). With anchor value 1 at 16:9, that is 5 * (1.333
         /// - 1.778) ≈ -2.22. If there is no camera, the result is the origin.
         /// </summary>
-        public static Vector3 GetScreenRepositionVector(Vector3 sr, HorizontalAnchor _horizontalAnchor, Camera cam)
+        public static Vector3 GetScreenRepositionVector(Vector3 position, HorizontalAnchor _horizontalAnchor, Camera cam)
         {
             if (cam == null)
             {
@@ -28,10 +28,9 @@ namespace OBTATIA
             {
                 return Vector3.zero;
             }
-            Vector3 a = Vector3.right * 5 * (int)_horizontalAnchor * (4 / 3.0f - cam.aspect);
-            return sr + a;
+            return position + Vector3.right * 5 * (int)_horizontalAnchor * (4 / 3.0f - cam.aspect);
         }
-        void CodingofViewScale()
+        void OnViewSizeChanged()
         {
             CallScaling();
         }
@@ -46,14 +45,14 @@ namespace OBTATIA
         {
             // Layout is redone whenever the ad manager reports that the view shrinks or returns to
             // full size.
-            AIS.Ads.AISAdmanager.Instance.onShrinkView += CodingofViewScale;
-            AIS.Ads.AISAdmanager.Instance.onFullview += CodingofViewScale;
+            AIS.Ads.AISAdmanager.Instance.onShrinkView += OnViewSizeChanged;
+            AIS.Ads.AISAdmanager.Instance.onFullview += OnViewSizeChanged;
 
         }
         void OnDisable()
         {
-            AIS.Ads.AISAdmanager.Instance.onShrinkView -= CodingofViewScale;
-            AIS.Ads.AISAdmanager.Instance.onFullview -= CodingofViewScale;
+            AIS.Ads.AISAdmanager.Instance.onShrinkView -= OnViewSizeChanged;
+            AIS.Ads.AISAdmanager.Instance.onFullview -= OnViewSizeChanged;
         }
 
         public void Awake()
