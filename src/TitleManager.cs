@@ -63,7 +63,7 @@ public class TitleManager : MonoBehaviour {
 
 		SoundManager._Instance.PlayVocalForceWithoutForce(Vocal_Title);
 
-		TitleFun();
+		ShowLanguageTitle();
 		//Purchase Code for Home
 		if(!AISInAppManager.Instance.IsBought("com.jalvario.firstwordlearning.ads"))
 		{
@@ -199,19 +199,19 @@ public class TitleManager : MonoBehaviour {
 		
 		// Paired with the removal in OnDisable, so the event never calls into a disabled or
 		// destroyed title screen.
-		AISLocalizationController.Instance.languageChanged +=TitleFun;
+		AISLocalizationController.Instance.languageChanged +=ShowLanguageTitle;
 	}
 	
 	void OnDisable(){
 		
-		AISLocalizationController.Instance.languageChanged -=TitleFun;
+		AISLocalizationController.Instance.languageChanged -=ShowLanguageTitle;
 	}
 	
 	/// <summary>
 	/// Language names map to TitleArray indices 0 to 9 in alphabetical order. Unlisted languages
 	/// fall back to English at index 3, so the array needs ten entries in this order.
 	/// </summary>
-	void TitleFun(){
+	void ShowLanguageTitle(){
 		
 		SysLang=AISLocalizationController.GetSelectedLanguage.ToString();			
 		Debug.Log("Lang"+SysLang);
