@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>The rules and branches the jobs rest on.</summary>
+/// <summary>The rules and branches the features rest on.</summary>
 public class RuleTests
 {
     [Fact]

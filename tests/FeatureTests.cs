@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 using static Game;
 
-/// <summary>One test for each job of the game, through the example's scenes and host commands.</summary>
-public class JobTests
+/// <summary>One test for each feature of the game, through the example's scenes and host commands.</summary>
+public class FeatureTests
 {
     [Fact]
     public void Launch_BringsUpTheTitle()
